@@ -64,9 +64,18 @@ public static class Level
             int frames = words.Length > 0 && int.TryParse(words[0], out int n) ? n : 1;
             KeyCode[] keys = words.Where(w => Enum.IsDefined(typeof(KeyCode), w))
                 .Select(Enum.Parse<KeyCode>).ToArray();
-            if (words.Contains("start")) menu.StartGame();
-            if (words.Contains("title")) menu.ReturnToTitle();
-            if (words.Contains("quit")) menu.QuitGame();
+            if (words.Contains("start"))
+            {
+                menu.StartGame();
+            }
+            if (words.Contains("title"))
+            {
+                menu.ReturnToTitle();
+            }
+            if (words.Contains("quit"))
+            {
+                menu.QuitGame();
+            }
             for (int i = 0; i < frames; i++)
             {
                 Engine.Frame(keys);
