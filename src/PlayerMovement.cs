@@ -15,27 +15,29 @@ public class PlayerMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Caps the step at 0.05 units per frame, so the default of 1.5 acts as 0.05.
+        // Caps the step at 0.05 units per sixtieth of a second, so the default of 1.5 acts as 0.05.
         Speed = Mathf.Clamp(Speed, 0, 0.05f);
+        // Scales the step by the frame's time, so the player moves as fast at any frame rate.
+        float step = Speed * Time.deltaTime * 60;
         // Keys add together, so moving diagonally moves on both axes in the same frame.
         if (Input.GetKey(KeyCode.A))
         {
-            transform.position += new Vector3(-Speed, 0, 0);
+            transform.position += new Vector3(-step, 0, 0);
         }
 
         if (Input.GetKey(KeyCode.D))
         {
-            transform.position += new Vector3(Speed, 0, 0);
+            transform.position += new Vector3(step, 0, 0);
         }
 
         if (Input.GetKey(KeyCode.W))
         {
-            transform.position += new Vector3(0, Speed, 0);
+            transform.position += new Vector3(0, step, 0);
         }
 
         if (Input.GetKey(KeyCode.S))
         {
-            transform.position += new Vector3(0, -Speed, 0);
+            transform.position += new Vector3(0, -step, 0);
         }
     }
     

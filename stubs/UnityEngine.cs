@@ -25,6 +25,7 @@ namespace UnityEngine
             born.Clear();
             SceneAsked = null;
             QuitAsked = false;
+            Time.deltaTime = 1f / 60f;
             Input.Hold();
         }
 
@@ -290,7 +291,8 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => 1f / 60f;
+        // Settable, as a host's frame rate varies; Engine.Reset puts back 60 frames a second.
+        public static float deltaTime { get; set; } = 1f / 60f;
     }
 
     public static class Mathf

@@ -32,6 +32,11 @@ public class GameTests
     {
         Run("D W\n2 A\n");
         Assert.Equal("(-0.05, 0.05, 0.00)", Where("Player"));
+        // Twice the frame rate takes twice the frames to go as far.
+        Level.Layout();
+        Time.deltaTime = 1f / 120f;
+        Frames(2, KeyCode.D);
+        Assert.Equal("(0.05, 0.00, 0.00)", Where("Player"));
     }
 
     [Fact]
