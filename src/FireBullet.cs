@@ -46,8 +46,8 @@ public class FireBullet : MonoBehaviour
     {
         // Spawns one unit out from the player in the firing direction.
         shootPos = new Vector3(transform.position.x + 1, transform.position.y, transform.position.z);
-        GameObject bullet = Instantiate(BulletPrefab, shootPos, transform.rotation) as GameObject;
-        GameObject soundwave = Instantiate(SoundPrefab, shootPos, transform.rotation) as GameObject;
+        GameObject bullet = Instantiate(BulletPrefab, shootPos, transform.rotation);
+        GameObject soundwave = Instantiate(SoundPrefab, shootPos, transform.rotation);
         // Parenting makes the sound wave travel with the bullet.
         soundwave.transform.parent = bullet.transform;
         
@@ -61,8 +61,8 @@ public class FireBullet : MonoBehaviour
     {
         shootPos = new Vector3(transform.position.x, transform.position.y + 1, transform.position.z);
         // A 90 degree z rotation turns the bullet's local right into +y.
-        GameObject bullet = Instantiate(BulletPrefab, shootPos, Quaternion.Euler(0,0,90)) as GameObject;
-        GameObject soundwave = Instantiate(SoundPrefab, shootPos, Quaternion.Euler(0,0,90)) as GameObject;
+        GameObject bullet = Instantiate(BulletPrefab, shootPos, Quaternion.Euler(0,0,90));
+        GameObject soundwave = Instantiate(SoundPrefab, shootPos, Quaternion.Euler(0,0,90));
         soundwave.transform.parent = bullet.transform;
         
         Destroy(soundwave, 2f);
@@ -73,8 +73,8 @@ public class FireBullet : MonoBehaviour
     {
         shootPos = new Vector3(transform.position.x, transform.position.y - 1, transform.position.z);
         // A -90 degree z rotation turns local right into -y.
-        GameObject bullet = Instantiate(BulletPrefab, shootPos, Quaternion.Euler(0,0,-90)) as GameObject;
-        GameObject soundwave = Instantiate(SoundPrefab, shootPos, Quaternion.Euler(0,0,-90)) as GameObject;
+        GameObject bullet = Instantiate(BulletPrefab, shootPos, Quaternion.Euler(0,0,-90));
+        GameObject soundwave = Instantiate(SoundPrefab, shootPos, Quaternion.Euler(0,0,-90));
         soundwave.transform.parent = bullet.transform;
         
         Destroy(soundwave, 2f);
@@ -85,8 +85,8 @@ public class FireBullet : MonoBehaviour
     {
         shootPos = new Vector3(transform.position.x - 1, transform.position.y, transform.position.z);
         // Rotating 180 degrees on both x and y turns local right into -x.
-        GameObject bullet = Instantiate(BulletPrefab, shootPos, Quaternion.Euler(180,180,0)) as GameObject;
-        GameObject soundwave = Instantiate(SoundPrefab, shootPos, Quaternion.Euler(180,180,0)) as GameObject;
+        GameObject bullet = Instantiate(BulletPrefab, shootPos, Quaternion.Euler(180,180,0));
+        GameObject soundwave = Instantiate(SoundPrefab, shootPos, Quaternion.Euler(180,180,0));
         soundwave.transform.parent = bullet.transform;
         
         Destroy(soundwave, 2f);
