@@ -27,9 +27,9 @@ public class BulletScript : MonoBehaviour
     void CreateLight()
     {
         // Offset by -2 on z so the light sits on the camera side, which stays at z = -40.
-        Light Blooop = Instantiate(bloop, new Vector3(transform.position.x, transform.position.y, transform.position.z-2), bloop.transform.rotation);
+        Light flash = Instantiate(bloop, new Vector3(transform.position.x, transform.position.y, transform.position.z-2), bloop.transform.rotation);
         // The flash lasts 2 seconds whether or not the bullet still exists.
-        Destroy(Blooop.gameObject, 2f);
+        Destroy(flash.gameObject, 2f);
     }
 
     /// <summary>
